@@ -23,7 +23,7 @@ namespace UnityEngine
 		{
 			Time.deltaTime = Time.fixedDeltaTime * Time.timeScale;
 			Time.time += Time.deltaTime;
-			foreach (MonoBehaviour script in Live<MonoBehaviour>().Where(s => !s.started))
+			foreach (MonoBehaviour script in Live<MonoBehaviour>().Where(s => !s.started && s.gameObject.activeInHierarchy))
 			{
 				script.started = true;
 				script.Send("Start");
