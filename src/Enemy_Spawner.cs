@@ -53,7 +53,7 @@ public class Enemy_Spawner : MonoBehaviour
 		powerUp = false;
 		// Each wait is 0.1 seconds longer than the previous one.
 		yield return new WaitForSeconds(difficulty);
-		spawnDelay -= 0f;
+		spawnDelay -= 0.01f;
 		difficulty += 0.1f;
 		powerUp = true;
 	}

@@ -107,6 +107,8 @@ public class JobTests
 		List<Enemy> slimes = Engine.Live<Enemy>();
 		Assert.Equal(3, slimes.Count);
 		Assert.All(slimes, s => Assert.True(Math.Abs(s.transform.position.x) <= 25f && Math.Abs(s.transform.position.y) <= 13f));
+		// Difficulty rose after 1 s and 2.1 s, each rise a shorter delay.
+		Assert.Equal(0.98f, Get<float>(spawner, "spawnDelay"), 3);
 	}
 	[Fact]
 	public void SlimesChaseAtTheirSpeedAndTradeThemselvesForContactDamage()
