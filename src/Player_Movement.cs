@@ -17,10 +17,9 @@ public class Player_Movement : MonoBehaviour
 	private void FixedUpdate()
 	{
 		rb.MovePosition(rb.position + movement * moveSpeed * Time.fixedDeltaTime);
-		Vector2 vector = mousePos - rb.position;
+		Vector2 lookDirection = mousePos - rb.position;
 		// Converts radians to degrees and subtracts 90 so the sprite's up axis faces the mouse.
-		float num = Mathf.Atan2(vector.y, vector.x) * 57.29578f - 90f;
-		rb.rotation = num;
+		rb.rotation = Mathf.Atan2(lookDirection.y, lookDirection.x) * Mathf.Rad2Deg - 90f;
 	}
 	public void SpeedUp(float amount)
 	{

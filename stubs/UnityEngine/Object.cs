@@ -168,6 +168,7 @@ namespace UnityEngine
 	}
 	public static class Mathf
 	{
+		public const float Rad2Deg = (float)(180.0 / Math.PI);
 		public static float Atan2(float y, float x) => MathF.Atan2(y, x);
 	}
 }
