@@ -9,7 +9,7 @@ public class Bullet_ : MonoBehaviour
 		{
 			// Assumes every enemy-tagged collider carries Health.
 			collision.GetComponent<Health>().Damage(damage);
-			Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 	private void OnCollisionEnter2D(Collision2D collision)
@@ -18,7 +18,7 @@ public class Bullet_ : MonoBehaviour
 		{
 			// Terrain uses solid collisions while enemies use triggers, so both callbacks are
 			// needed.
-			Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 }

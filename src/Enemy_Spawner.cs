@@ -39,11 +39,11 @@ public class Enemy_Spawner : MonoBehaviour
 		{
 			// Spawn area spans x in [-25, 25] and y in [-13, 13], independent of the player's
 			// position.
-			Object.Instantiate(bigSlimePrefab, new Vector3(Random.Range(-25f, 25f), Random.Range(-13f, 13f), 0f), Quaternion.identity);
+			Instantiate(bigSlimePrefab, new Vector3(Random.Range(-25f, 25f), Random.Range(-13f, 13f), 0f), Quaternion.identity);
 		}
 		else
 		{
-			Object.Instantiate(slimePrefab, new Vector3(Random.Range(-25f, 25f), Random.Range(-13f, 13f), 0f), Quaternion.identity);
+			Instantiate(slimePrefab, new Vector3(Random.Range(-25f, 25f), Random.Range(-13f, 13f), 0f), Quaternion.identity);
 		}
 		yield return new WaitForSeconds(spawnDelay);
 		spawnUp = true;

@@ -12,7 +12,7 @@ public class GameOverUI : MonoBehaviour
 		Health.OnPlayerDeath += ActivateGameObject;
 		Health.OnEnemyDeath += CountScore;
 		// Statics outlive the scene, so handlers must be removed on destroy.
-		base.gameObject.SetActive(value: false);
+		gameObject.SetActive(false);
 	}
 	private void OnDestroy()
 	{
@@ -29,7 +29,7 @@ public class GameOverUI : MonoBehaviour
 	}
 	private void ActivateGameObject()
 	{
-		base.gameObject.SetActive(value: true);
+		gameObject.SetActive(true);
 		// Score counts every enemy death heard since this scene started.
 		scoreValueText.text = score.ToString();
 	}

@@ -53,7 +53,7 @@ public class Health : MonoBehaviour
 	private void Die()
 	{
 		Debug.Log("I am Dead!");
-		UnityEngine.Object.Destroy(base.gameObject);
+		Destroy(gameObject);
 		if (CompareTag("Player"))
 		{
 			// Freezing time stops scaled timers and movement behind the game-over screen; the menu
@@ -69,7 +69,7 @@ public class Health : MonoBehaviour
 		{
 			// Requires a non-empty prefab array whenever a drop is rolled.
 			loot = UnityEngine.Random.Range(0, prefab.Length);
-			UnityEngine.Object.Instantiate(prefab[loot], base.gameObject.transform.position, Quaternion.identity);
+			Instantiate(prefab[loot], transform.position, Quaternion.identity);
 		}
 		OnEnemyDeath?.Invoke();
 	}

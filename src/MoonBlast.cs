@@ -7,7 +7,7 @@ public class MoonBlast : MonoBehaviour
 		{
 			// This pickup only changes gun 1.
 			collision.GetComponent<Player_Shooting>().SetActiveGun1MoonBlast();
-			Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 }

@@ -9,14 +9,14 @@ public class MoonBlast_ : MonoBehaviour
 		{
 			// The projectile is destroyed on its first enemy hit, so it damages only one target.
 			collision.GetComponent<Health>().Damage(damage);
-			Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 	private void OnCollisionEnter2D(Collision2D collision)
 	{
 		if (collision.gameObject.CompareTag("Terrain"))
 		{
-			Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 }

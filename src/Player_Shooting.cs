@@ -102,48 +102,48 @@ public class Player_Shooting : MonoBehaviour
 	}
 	private void ShootBullet1()
 	{
-		GameObject bullet = Object.Instantiate(bulletPrefab, firePoint1.position, firePoint1.rotation);
+		GameObject bullet = Instantiate(bulletPrefab, firePoint1.position, firePoint1.rotation);
 		bullet.GetComponent<Bullet_>().damage = damage1 + bulletDamage;
 		// Impulse gives the launch speed at once along the fire point's up axis, matching the aim
 		// rotation.
 		bullet.GetComponent<Rigidbody2D>().AddForce(firePoint1.up * (bulletForce + force), ForceMode2D.Impulse);
 		// The projectile is removed after ten seconds even if it hits nothing.
-		Object.Destroy(bullet, 10f);
+		Destroy(bullet, 10f);
 	}
 	private void ShootBullet2()
 	{
-		GameObject bullet = Object.Instantiate(bulletPrefab, firePoint2.position, firePoint2.rotation);
+		GameObject bullet = Instantiate(bulletPrefab, firePoint2.position, firePoint2.rotation);
 		bullet.GetComponent<Bullet_>().damage = damage2 + bulletDamage;
 		bullet.GetComponent<Rigidbody2D>().AddForce(firePoint2.up * (bulletForce + force), ForceMode2D.Impulse);
-		Object.Destroy(bullet, 10f);
+		Destroy(bullet, 10f);
 	}
 	private void ShootMoonBlast1()
 	{
-		GameObject moonBlast = Object.Instantiate(moonBlastPrefab, firePoint1.position, firePoint1.rotation);
+		GameObject moonBlast = Instantiate(moonBlastPrefab, firePoint1.position, firePoint1.rotation);
 		moonBlast.GetComponent<MoonBlast_>().damage = damage1 + moonBlastDamage;
 		moonBlast.GetComponent<Rigidbody2D>().AddForce(firePoint1.up * (moonBlastForce + force), ForceMode2D.Impulse);
-		Object.Destroy(moonBlast, 10f);
+		Destroy(moonBlast, 10f);
 	}
 	private void ShootMoonBlast2()
 	{
-		GameObject moonBlast = Object.Instantiate(moonBlastPrefab, firePoint2.position, firePoint2.rotation);
+		GameObject moonBlast = Instantiate(moonBlastPrefab, firePoint2.position, firePoint2.rotation);
 		moonBlast.GetComponent<MoonBlast_>().damage = damage2 + moonBlastDamage;
 		moonBlast.GetComponent<Rigidbody2D>().AddForce(firePoint2.up * (moonBlastForce + force), ForceMode2D.Impulse);
-		Object.Destroy(moonBlast, 10f);
+		Destroy(moonBlast, 10f);
 	}
 	private void ShootShockBubble1()
 	{
 		// Bubbles spawn at the third fire point and get no force, so they stay where they appear.
-		GameObject shockBubble = Object.Instantiate(shockBubblePrefab, firePoint3.position, firePoint3.rotation);
+		GameObject shockBubble = Instantiate(shockBubblePrefab, firePoint3.position, firePoint3.rotation);
 		shockBubble.GetComponent<ShockBubble_>().damage = damage1 + shockBubbleDamage;
 		// Short lifetime makes the bubble a brief close-range burst.
-		Object.Destroy(shockBubble, 0.5f);
+		Destroy(shockBubble, 0.5f);
 	}
 	private void ShootShockBubble2()
 	{
-		GameObject shockBubble = Object.Instantiate(shockBubblePrefab, firePoint3.position, firePoint3.rotation);
+		GameObject shockBubble = Instantiate(shockBubblePrefab, firePoint3.position, firePoint3.rotation);
 		shockBubble.GetComponent<ShockBubble_>().damage = damage2 + shockBubbleDamage;
-		Object.Destroy(shockBubble, 0.5f);
+		Destroy(shockBubble, 0.5f);
 	}
 	public void SetActiveGun1Bullet()
 	{

@@ -7,7 +7,7 @@ public class ShockBubble : MonoBehaviour
 		{
 			// Swaps gun 1 only; gun 2 is unchanged.
 			collision.GetComponent<Player_Shooting>().SetActiveGun1ShockBubble();
-			Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 }

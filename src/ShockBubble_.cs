@@ -16,14 +16,14 @@ public class ShockBubble_ : MonoBehaviour
 		{
 			// One enemy hit consumes the bubble.
 			collision.GetComponent<Health>().Damage(damage);
-			Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 	private void OnCollisionEnter2D(Collision2D collision)
 	{
 		if (collision.gameObject.CompareTag("Terrain"))
 		{
-			Object.Destroy(base.gameObject);
+			Destroy(gameObject);
 		}
 	}
 }
