@@ -1,5 +1,5 @@
 using UnityEngine;
-[CreateAssetMenu(menuName = ("Powerups/AttackSpeedBuff"))]
+[CreateAssetMenu(menuName = "Powerups/AttackSpeedBuff")]
 public class AttackSpeedBuff : PowerupEffect
 {
 	public float amount;

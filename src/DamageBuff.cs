@@ -1,5 +1,5 @@
 using UnityEngine;
-[CreateAssetMenu(menuName = ("Powerups/DamageBuff"))]
+[CreateAssetMenu(menuName = "Powerups/DamageBuff")]
 public class DamageBuff : PowerupEffect
 {
 	public float amount;

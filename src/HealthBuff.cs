@@ -1,5 +1,5 @@
 using UnityEngine;
-[CreateAssetMenu(menuName = ("Powerups/HealthBuff"))]
+[CreateAssetMenu(menuName = "Powerups/HealthBuff")]
 public class HealthBuff : PowerupEffect
 {
 	public float amount;

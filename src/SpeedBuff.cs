@@ -1,5 +1,5 @@
 using UnityEngine;
-[CreateAssetMenu(menuName = ("Powerups/SpeedBuff"))]
+[CreateAssetMenu(menuName = "Powerups/SpeedBuff")]
 public class SpeedBuff : PowerupEffect
 {
 	public float amount;
