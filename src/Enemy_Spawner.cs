@@ -10,8 +10,8 @@ public class Enemy_Spawner : MonoBehaviour
 	private float spawnDelay = 1f;
 	[SerializeField]
 	private float difficulty = 1f;
-	private bool powerUp = true;
-	private bool spawnUp = true;
+	private bool canIncreaseDifficulty = true;
+	private bool canSpawn = true;
 	private int enemyRatio = 10;
 	private void Start()
 	{
@@ -21,18 +21,18 @@ public class Enemy_Spawner : MonoBehaviour
 	/// </summary>
 	private void FixedUpdate()
 	{
-		if (spawnUp)
+		if (canSpawn)
 		{
 			StartCoroutine(spawnEnemy());
 		}
-		if (powerUp)
+		if (canIncreaseDifficulty)
 		{
 			StartCoroutine(increaseDifficulty());
 		}
 	}
 	private IEnumerator spawnEnemy()
 	{
-		spawnUp = false;
+		canSpawn = false;
 		// Random.Range with ints excludes the upper bound, so with ratio 10 a big slime spawns one
 		// time in ten.
 		if (Random.Range(0, enemyRatio) == 1)
@@ -46,15 +46,15 @@ public class Enemy_Spawner : MonoBehaviour
 			Instantiate(slimePrefab, new Vector3(Random.Range(-25f, 25f), Random.Range(-13f, 13f), 0f), Quaternion.identity);
 		}
 		yield return new WaitForSeconds(spawnDelay);
-		spawnUp = true;
+		canSpawn = true;
 	}
 	private IEnumerator increaseDifficulty()
 	{
-		powerUp = false;
+		canIncreaseDifficulty = false;
 		// Each wait is 0.1 seconds longer than the previous one.
 		yield return new WaitForSeconds(difficulty);
 		spawnDelay -= 0.01f;
 		difficulty += 0.1f;
-		powerUp = true;
+		canIncreaseDifficulty = true;
 	}
 }
